@@ -186,7 +186,7 @@ namespace MultiLabUser
             BtnStartOkay.Visible = false;
 
             Cursor = Cursors.WaitCursor;
-            MultiLabUser.ValvaNia.CDeviceScan.ScanForDevice(this);
+            ValvaNia.CDeviceScan.ScanForDevice(this);
         }
         /// <summary>
         /// To give focus to "Okay"-button after showing start-message

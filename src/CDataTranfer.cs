@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ValvaNia;
-using WorksheetSensorName;
+using static MultiLabUser.WorksheetSensorName;
 
 namespace MultiLabUser
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValvaNia;
-using WorksheetSensorName;
+using static MultiLabUser.WorksheetSensorName;
 
 namespace MultiLabUser
 {

@@ -5,8 +5,6 @@ using ValvaNia;
 
 namespace MultiLabUser
 {
-    public delegate void InputPasswordDelegate(string ActPassword);
-
     public partial class WorksheetUserAccount : FrameForm
     {
         private CUserList.CUserTable    ActAccountTable;

@@ -137,7 +137,6 @@ namespace MultiLabUser
             // 
             // UserDataGridView
             // 
-            this.UserDataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCellsExceptHeader;
             this.UserDataGridView.BackgroundColor = System.Drawing.SystemColors.Control;
             this.UserDataGridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
@@ -153,6 +152,7 @@ namespace MultiLabUser
             this.UserName,
             this.Password,
             this.Profile});
+            this.UserDataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCellsExceptHeader;
             resources.ApplyResources(this.UserDataGridView, "UserDataGridView");
             this.UserDataGridView.MultiSelect = false;
             this.UserDataGridView.Name = "UserDataGridView";
@@ -162,7 +162,6 @@ namespace MultiLabUser
             this.UserDataGridView.ShowEditingIcon = false;
             this.UserDataGridView.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.UserDataGridView_UserDeletingRow);
             this.UserDataGridView.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.UserDataGridView_UserAddedRow);
-            this.UserDataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.UserDataGridView_CellFormatting);
             this.UserDataGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.UserDataGridView_CellEndEdit);
             this.UserDataGridView.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.UserDataGridView_EditingControlShowing);
             this.UserDataGridView.Paint += new System.Windows.Forms.PaintEventHandler(this.UserDataGridView_Paint);
@@ -205,6 +204,7 @@ namespace MultiLabUser
             this.Profile.Name = "Profile";
             this.Profile.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.Profile.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
+            this.UserDataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.UserDataGridView_CellFormatting);
             // 
             // KeyDownButton
             // 

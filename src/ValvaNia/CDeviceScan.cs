@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Resources;
 using System.Windows.Forms;
 using MultiLabUser;
+using Properties = MultiLabUser.Properties;
 
 namespace ValvaNia
 {
@@ -60,17 +61,17 @@ namespace ValvaNia
           // resource strings.
           switch (Properties.Settings.Default.LangCode)
           {
-            case (uint) Language.GERMAN:
+            case (uint)FrameForm.LanguageId._liDe:
             {
               Thread.CurrentThread.CurrentUICulture = new CultureInfo("de");
               break;
             }
-            case (uint)Language.FRENCH:
+            case (uint)FrameForm.LanguageId._liFr:
             {
               Thread.CurrentThread.CurrentUICulture = new CultureInfo("fr");
               break;
             }
-            case (uint)Language.SPANISH:
+            case (uint)FrameForm.LanguageId._liEs:
             {
               Thread.CurrentThread.CurrentUICulture = new CultureInfo("es");
               break;

@@ -17,7 +17,6 @@ namespace ValvaNia
         {
             m_qualarelSimpleSerial = new SerialPort();
             m_qualarelSimpleSerial.Parity = Parity.None;           // no parity 
-            m_qualarelSimpleSerial.ParityReplace = 62;             // use replacement character when parity errors occur
             m_qualarelSimpleSerial.NewLine = "\r\n";               // alternative to "carriage return" input is supported
             m_qualarelSimpleSerial.StopBits = StopBits.Two;        // use 2 stop bits
             m_qualarelSimpleSerial.Handshake = Handshake.None;     // disable software or hardware handshake
