@@ -244,7 +244,7 @@ namespace MultiLabUser
             Cursor = Cursors.WaitCursor;
 
             WorksheetUserAccount ActForm = new WorksheetUserAccount(ref ActAccountTable);
-            ActForm.ViewWorksheetUserAccount(ActAccountTable.AdminPassword);
+            ActForm.ViewWorksheetUserAccount(ActAccountTable.MyList[0].Password);
 
             Cursor = Cursors.Default;
             Refresh();
@@ -277,6 +277,8 @@ namespace MultiLabUser
             if (CUserList.NewListIsOn)
             {
                 IsOkayPassword = IsPasswordEqual(ActPassword);
+                // The password typed twice becomes the admin's password of the new list.
+                ActAccountTable.MyList[0].Password = ActPassword;
             }
             else
             {

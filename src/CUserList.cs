@@ -174,10 +174,10 @@ namespace MultiLabUser
                     }
                 }
             }
-            // 3) Activate the list on device
+            // 3) Activate the list on device; user management stays switched as it was
             int Kind;
             bool ListIsOff = UserTable.IsListOff();
-            if (!ListIsOff)
+            if (ListIsOff)
             {
                 Kind = 0x100;
             }

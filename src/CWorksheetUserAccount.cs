@@ -35,7 +35,7 @@ namespace MultiLabUser
             this.UserDataGridView.Rows.Add(1);
             this.UserDataGridView.Rows[this.UserDataGridView.Rows.Count - 2].Cells[UserName.Name].Value  = ActName.UserName;
             this.UserDataGridView.Rows[this.UserDataGridView.Rows.Count - 2].Cells[Password.Name].Value  = ActName.IsPasswordOn();
-            // The Password column is read-only by default in the designer; each user row unlocks
+            // The Password cells are read-only by default in the designer; each user row unlocks
             // its own checkbox cell.
             this.UserDataGridView.Rows[this.UserDataGridView.Rows.Count - 2].Cells[Password.Name].ReadOnly = false;
             this.UserDataGridView.Rows[this.UserDataGridView.Rows.Count - 2].Cells[Profile.Name].Value  = ActName.UserKeyToProfile;
@@ -170,6 +170,13 @@ namespace MultiLabUser
         // *****************************
         private void UserDataGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono commits an edited new row only after CellEndEdit, and until then its value
+            // reads empty; such a row is handled once the grid has added it.
+            if (sender == this.UserDataGridView && e.RowIndex == this.UserDataGridView.NewRowIndex)
+            {
+                this.BeginInvoke(new DataGridViewCellEventHandler(this.UserDataGridView_CellEndEdit), this, e);
+                return;
+            }
             string NewName = (string)this.UserDataGridView.Rows[e.RowIndex].Cells[UserName.Name].Value;
             // A cleared name marks the row for removal; the removal happens later in
             // SelectionChanged, since the grid does not allow removing a row while its edit is
@@ -345,6 +352,7 @@ namespace MultiLabUser
                 CDataTranfer.ActivateUser(this.ActAccountTable.AdminPassword, ActCmd);
                 if (CDataTranfer.ActivateUser(this.ActAccountTable.AdminPassword, ActCmd))
                 {
+                    this.ActAccountTable.SetListOff(false);
                     CDataTranfer.ResetDevice();
                 }
             }
@@ -363,6 +371,7 @@ namespace MultiLabUser
                 this.ShowWaitCursor();
                 if (CDataTranfer.ActivateUser(this.ActAccountTable.AdminPassword, ActCmd))
                 {
+                    this.ActAccountTable.SetListOff(true);
                     CDataTranfer.ResetDevice();
                 }
             }

@@ -90,6 +90,7 @@ namespace MultiLabUser
             dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.SensorNameGridView.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.SensorNameGridView.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+            this.SensorNameGridView.RowTemplate.Height = 30;
             this.SensorNameGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.SensorNameGridView.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.SensorNameGridView_CellEndEdit);
             this.SensorNameGridView.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.SensorNameGridView_CellEnter);

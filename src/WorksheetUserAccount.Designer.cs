@@ -159,6 +159,7 @@ namespace MultiLabUser
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.BottomLeft;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.UserDataGridView.RowsDefaultCellStyle = dataGridViewCellStyle2;
+            this.UserDataGridView.RowTemplate.Height = 30;
             this.UserDataGridView.ShowEditingIcon = false;
             this.UserDataGridView.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.UserDataGridView_UserDeletingRow);
             this.UserDataGridView.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.UserDataGridView_UserAddedRow);
@@ -189,7 +190,7 @@ namespace MultiLabUser
             resources.ApplyResources(this.Password, "Password");
             this.Password.IndeterminateValue = WinFormStrings.T_MsgWrongDevice;
             this.Password.Name = "Password";
-            this.Password.ReadOnly = true;
+            this.Password.CellTemplate.ReadOnly = true;
             this.Password.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.Password.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             this.Password.TrueValue = true;
