@@ -190,5 +190,12 @@ namespace MultiLabUser.Tests
             PumpUntil(() => !login.IsAlive, 60);
             return admin;
         }
+
+        /// <summary>After the login, the user administration window on the main window's table.</summary>
+        public static WorksheetUserAccount UserAdministration(Dialogs Answers, out CUserList.CUserTable Table)
+        {
+            Table = LogIn(Answers).ActAccountTable;
+            return new WorksheetUserAccount(ref Table);
+        }
     }
 }

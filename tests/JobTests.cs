@@ -67,9 +67,8 @@ namespace MultiLabUser.Tests
             using (Meter meter = new Meter())
             using (Dialogs answers = new Dialogs("1234"))
             {
-                AdminForm admin = Ui.LogIn(answers);
-                CUserList.CUserTable table = admin.ActAccountTable;
-                WorksheetUserAccount sheet = new WorksheetUserAccount(ref table);
+                CUserList.CUserTable table;
+                WorksheetUserAccount sheet = Ui.UserAdministration(answers, out table);
                 ToolStripProgressBar bar = new ToolStripProgressBar();
                 Assert.IsTrue(new CUserList().GetUserList(ref table, "1234", ref bar, sheet.SendList));
                 Assert.AreEqual(new[] { "Admin", "Anna", "Ben" }, table.MyList.Select(a => a.UserName).ToArray());
@@ -94,9 +93,8 @@ namespace MultiLabUser.Tests
             using (Meter meter = new Meter())
             using (Dialogs answers = new Dialogs("1234"))
             {
-                AdminForm admin = Ui.LogIn(answers);
-                CUserList.CUserTable table = admin.ActAccountTable;
-                WorksheetUserAccount sheet = new WorksheetUserAccount(ref table);
+                CUserList.CUserTable table;
+                WorksheetUserAccount sheet = Ui.UserAdministration(answers, out table);
                 Ui.Call(sheet, "DeactiveButton_Click", sheet, EventArgs.Empty);
                 Assert.IsNotNull(meter.Option("--off"));
                 Assert.IsTrue(table.IsListOff());
@@ -112,9 +110,8 @@ namespace MultiLabUser.Tests
             using (Meter meter = new Meter())
             using (Dialogs answers = new Dialogs("1234", "9999", "4321", "4321"))
             {
-                AdminForm admin = Ui.LogIn(answers);
-                CUserList.CUserTable table = admin.ActAccountTable;
-                WorksheetUserAccount sheet = new WorksheetUserAccount(ref table);
+                CUserList.CUserTable table;
+                WorksheetUserAccount sheet = Ui.UserAdministration(answers, out table);
                 ToolStripProgressBar bar = new ToolStripProgressBar();
                 new CUserList().GetUserList(ref table, "1234", ref bar, sheet.SendList);
                 foreach (CUserList.CUserAccount account in table.MyList) sheet.AddUserToGrid(account);
