@@ -7,7 +7,7 @@
 // Options (defaults in brackets): --model N [29932] --firmware V [2.10] --serial N [12345678]
 //   --password PPPP [1234] or --erased (no list) --off (user management off)
 //   --account name,password,key (repeated, index 1 first; replaces Admin, Anna and Ben)
-//   --ch1/--ch2/--ch3 none | wrong | TYPE[|CURRENT[|ORIGINAL]]  [pH electrode|Tank A|pH electrode,
+//   --ch1/--ch2/--ch3 none | wrong | silent (no reply) | TYPE[|CURRENT[|ORIGINAL]]  [pH electrode|Tank A|pH electrode,
 //   Oxygen sensor, none]   --state FILE: read these options from FILE, keep the state there
 using System;
 using System.Collections.Generic;
@@ -25,12 +25,12 @@ namespace MeterStandIn
 
     class Sensor
     {
-        public bool Present, Wrong;
+        public bool Present, Wrong, Silent;
         public string Type, Current, Original;
 
         public static Sensor Parse(string Spec)
         {
-            Sensor s = new Sensor { Present = Spec != "none", Wrong = Spec == "wrong" };
+            Sensor s = new Sensor { Present = Spec != "none", Wrong = Spec == "wrong", Silent = Spec == "silent" };
             string[] p = Spec.Split('|');
             s.Type = p[0];
             if (p.Length > 1) s.Current = p[1];
@@ -39,7 +39,7 @@ namespace MeterStandIn
         }
         public override string ToString()
         {
-            if (!Present || Wrong) return Present ? "wrong" : "none";
+            if (!Present || Wrong || Silent) return Present ? (Wrong ? "wrong" : "silent") : "none";
             return Type + (Current == null && Original == null ? "" : "|" + Current + (Original == null ? "" : "|" + Original));
         }
     }
@@ -112,8 +112,8 @@ namespace MeterStandIn
         static string Error(int Code) { return "?-" + Code; }
 
         /// <summary>
-        /// One request without its CR LF in, one reply out. Codes: 1 unknown request, 2 bad
-        /// parameter, 3 no sensor, 4 wrong sensor, 6 wrong password, 7 writing not opened,
+        /// One request without its CR LF in, one reply out (null: none). Codes: 1 unknown request,
+        /// 2 bad parameter, 3 no sensor, 4 wrong sensor, 6 wrong password, 7 writing not opened,
         /// 11 name too long, 20 no stored name.
         /// </summary>
         string Answer(string Request)
@@ -170,6 +170,7 @@ namespace MeterStandIn
             if (p.Length < 1 || !int.TryParse(p[0], out n) || n < 1 || n > 3) return Error(2);
             Sensor s = Sensors[n - 1];
             string name = p.Length > 1 ? Request.Substring(Request.IndexOf(',') + 1) : null;
+            if (s.Silent) return null;
             if (!s.Present) return Error(3);
             if (s.Wrong) return Error(4);
             if (cmd == "A.2107") return s.Current == null ? "I.207#" + s.Type : "I.217#" + s.Current;
@@ -199,6 +200,7 @@ namespace MeterStandIn
                 if (request == "") continue;
                 string reply = meter.Answer(request);
                 Console.Error.WriteLine(request + " -> " + reply);
+                if (reply == null) continue;
                 byte[] bytes = Latin1.GetBytes(reply + "\r\n");
                 output.Write(bytes, 0, bytes.Length);
                 output.Flush();

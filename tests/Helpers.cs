@@ -21,6 +21,8 @@ namespace MultiLabUser.Tests
         readonly Process socat;
         readonly string state;
         public readonly string Port;
+        /// <summary>The stand-in's log, "request -> reply" a line.</summary>
+        public readonly List<string> Log = new List<string>();
 
         public Meter(params string[] Options)
         {
@@ -34,7 +36,10 @@ namespace MultiLabUser.Tests
             ProcessStartInfo start = new ProcessStartInfo("socat", "PTY,link=" + Port + ",raw,echo=0 \"EXEC:mono MeterStandIn.exe --state " + state + "\"");
             start.WorkingDirectory = Path.Combine(root, "stubs", "bin");
             start.UseShellExecute = false;
+            start.RedirectStandardError = true;
             socat = Process.Start(start);
+            socat.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (Log) Log.Add(e.Data); };
+            socat.BeginErrorReadLine();
             for (int i = 0; i < 100 && !File.Exists(Port); i++) Thread.Sleep(50);
             Thread.Sleep(300);
             Ui.SetCommun("ComName", Port);
