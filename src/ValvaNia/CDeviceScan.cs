@@ -85,7 +85,7 @@ namespace ValvaNia
 
           MainForm.Invoke(MainForm.BaudrateAsStringDelegate, new object[] {Program.e_Resource.GetString("T_LoginSearchDevice")});
 
-          for (int i = 0; i < ComNum; i++)
+          for (int i = 0; i < ports.Length; i++)
           {
               CScanThread QUALAREL = new CScanThread();
               Thread tScanThread = new Thread(PingForDevice);
@@ -99,6 +99,14 @@ namespace ValvaNia
 
               tScanThread.Name = QUALAREL.ComName + "Scan"; // local name of thread
               tScanThread.Start(QUALAREL);
+          }
+
+          // With no port at all no scan thread runs, so "no device" is reported here.
+          if (0 == ports.Length)
+          {
+              MainForm.Invoke(MainForm.PortNameDelegate, new object[] { "" });
+              MainForm.Invoke(MainForm.BaudrateAsStringDelegate, new object[] { Program.e_Resource.GetString("T_LoginDeviceError") });
+              MainForm.Invoke(MainForm.MakeStartVisibleDelegate);
           }
       }
 
@@ -286,7 +294,7 @@ namespace ValvaNia
                       tAskForUser.Start(Commun);
                       // Raises the count so that, after the decrement at loop exit, the other
                       // threads can never bring it to zero and report "no device".
-                      ComNum++;
+                      Interlocked.Increment(ref ComNum);
 
                       break;
                   }
@@ -330,16 +338,13 @@ namespace ValvaNia
             }
             else
             {
-                // A port that cannot be opened counts as finished; the abort ends the thread, so
-                // the decrement after the loop is not reached for it.
-                ComNum--;
-                QUALAREL.ScanThread.Abort();
+                // A port that cannot be opened counts as finished, like a port without a device.
+                break;
             }
         }
 
         // No Device at all Ports
-        ComNum--;
-        if (ComNum == 0)// No QUALAREL Device
+        if (Interlocked.Decrement(ref ComNum) == 0)// No QUALAREL Device
         {
             MainForm.Invoke(MainForm.PortNameDelegate, new object[] { "" });
             MainForm.Invoke(MainForm.BaudrateAsStringDelegate, new object[] { Program.e_Resource.GetString("T_LoginDeviceError") });
@@ -368,8 +373,13 @@ namespace ValvaNia
             if (0 < Result[0].Length)
             {
                 // Example: an answer containing "#29805.x" gives 29805, which is a supported
-                // model. Non-numeric text or a value above 65535 throws here.
-                DeviceNr = Convert.ToUInt16(Result[0]);
+                // model. Non-numeric text or a value above 65535 is no model: a foreign device.
+                UInt16 Number;
+                if (!UInt16.TryParse(Result[0], out Number))
+                {
+                    return -1;
+                }
+                DeviceNr = Number;
                 
                 if (RWTD.GetUserFctQuality(DeviceNr) == CDeviceScan.EVersionQuality._NotValid)
                 {
