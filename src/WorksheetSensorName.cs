@@ -248,8 +248,8 @@ namespace MultiLabUser
             _ResetDlgText = Program.e_Resource.GetString("T_TipResetSensor");
 
             // The label must end in one channel digit, because CellEnter replaces exactly the last
-            // character.
-            ChannelInfoLabel.Text = Program.e_Resource.GetString("T_Channel") + " 1";
+            // character. A language change keeps the channel of the selected row.
+            ChannelInfoLabel.Text = Program.e_Resource.GetString("T_Channel") + " " + (null == SensorNameGridView.CurrentCell ? 1 : MyList[SensorNameGridView.CurrentCell.RowIndex].Channel);
         }
 
         private void ShowWaitCursor()
@@ -317,16 +317,23 @@ namespace MultiLabUser
                                     // Opening command. It is sent up to three times until the
                                     // instrument answers "!".
                                     String sndbuf = "A.1000" + CDataTranfer.GetTerminator;
+                                    String rspbuf;
                                     Int32 n = 0;
                                     
                                     do
                                     {
-                                        String rspbuf = "";
+                                        rspbuf = "";
                                         ComPort.SendAndReceive(ref rspbuf, sndbuf);
                                         if (++n == 3 || rspbuf.Equals("!")) break;
                                     } while ( true );
                                     ExchgToolStripProgressBar.PerformStep();
-                                    if (3 == n) Close();
+                                    if (!rspbuf.Equals("!")) Close();
+                                }
+                                else
+                                {
+                                    // Without the port nothing can be sent; the caller closes the form.
+                                    MessageBox.Show(Program.e_Resource.GetString("T_ConnectionFailed"), Program.e_Resource.GetString("T_MsgBoxError"), MessageBoxButtons.OK);
+                                    return;
                                 }
                             }
 
@@ -473,9 +480,9 @@ namespace MultiLabUser
 
         private void ProgressBarTimer_Tick(object sender, EventArgs e)
         {
-            // Wraps the bar to zero once it has passed its maximum (55), so it keeps cycling while
+            // Wraps the bar to zero once it has reached its maximum (55), so it keeps cycling while
             // the device restarts.
-            if (ExchgToolStripProgressBar.Value > ExchgToolStripProgressBar.Maximum) ExchgToolStripProgressBar.Value = 0;
+            if (ExchgToolStripProgressBar.Value >= ExchgToolStripProgressBar.Maximum) ExchgToolStripProgressBar.Value = 0;
             else ExchgToolStripProgressBar.PerformStep();
         }
 
