@@ -243,8 +243,11 @@ namespace MultiLabUser
 
                     string Message = "A.2107#" + Channel + "" + GetTerminator;
                     ResponseMessage = "";
-                    SerCom.SendAndReceive(ref ResponseMessage, Message);
-                    if (!ResponseMessage.Contains("?"))
+                    if (!SerCom.SendAndReceive(ref ResponseMessage, Message))
+                    {
+                        // No reply skips the channel, as a missing sensor does.
+                    }
+                    else if (!ResponseMessage.Contains("?"))
                     {
                         Entries = ResponseMessage.Split('#', '\r');
                         NewEntry.Current = Entries[1];
@@ -260,8 +263,11 @@ namespace MultiLabUser
                             // Otherwise the original name is read separately with A.2207.
                             Message = "A.2207#" + Channel + "" + GetTerminator;
                             ResponseMessage = "";
-                            SerCom.SendAndReceive(ref ResponseMessage, Message);
-                            if (!ResponseMessage.Contains("?"))
+                            if (!SerCom.SendAndReceive(ref ResponseMessage, Message))
+                            {
+                                // No reply leaves Original as constructed, as a low error code does.
+                            }
+                            else if (!ResponseMessage.Contains("?"))
                             {
                                 Entries = ResponseMessage.Split('#', '\r');
                                 NewEntry.Original = Entries[1];
@@ -446,7 +452,7 @@ namespace MultiLabUser
                             int Length = Entries[1].Length;
                             Entries[1] = Entries[1].Substring(0, Length - 1);
                             if (double.Parse(Entries[1], Format)
-                                > RequiredVersion)
+                                >= RequiredVersion)
                             {
                                 VersionOk = true;
                             }
