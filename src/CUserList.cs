@@ -103,7 +103,7 @@ namespace MultiLabUser
         /// </summary>
         public bool SetUserList(ref CUserTable UserTable, DataGridView UserGrid, ref ToolStripProgressBar MyProgressBar)
         {
-            int UserCount = UserTable.MyList.Count;
+            int UserCount = UserGrid.Rows.Count;
             const int NamePart = 0;
             const int OnOffPart = 1;
             const int ProflePart = 2;

@@ -221,8 +221,10 @@ namespace MultiLabUser
                 {
                     System.Windows.Forms.DataGridViewRow ActRow = this.UserDataGridView.Rows[this.rowDelNum];
                     // The catch covers the case where the marked row no longer exists; rowDelNum
-                    // is reset either way so removal is attempted only once.
+                    // is reset either way so removal is attempted only once. The row's account
+                    // goes with it, as in DeleteRow.
                     this.UserDataGridView.Rows.Remove(ActRow);
+                    this.ActAccountTable.MyList.RemoveAt(this.rowDelNum);
                 }
                 catch // IndexOutOfRangeException
                 {
@@ -349,7 +351,6 @@ namespace MultiLabUser
                 // successful call the device is reset.
                 int ActCmd = 257;
                 this.ShowWaitCursor();
-                CDataTranfer.ActivateUser(this.ActAccountTable.AdminPassword, ActCmd);
                 if (CDataTranfer.ActivateUser(this.ActAccountTable.AdminPassword, ActCmd))
                 {
                     this.ActAccountTable.SetListOff(false);
@@ -442,7 +443,7 @@ namespace MultiLabUser
                 MessageBox.Show(ActText, ActCaption, MessageBoxButtons.OK);
             }
             else if((0 < e.ColumnIndex) &&
-                    ( String.Empty == this.UserDataGridView.Rows[e.RowIndex].Cells[UserName.Name].ToString()))
+                    String.IsNullOrEmpty((string)this.UserDataGridView.Rows[e.RowIndex].Cells[UserName.Name].Value))
             {
                 this.UserDataGridView.Rows[e.RowIndex].Selected = false;
                 this.UserDataGridView.Rows[0].Selected = true;
