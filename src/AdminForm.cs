@@ -102,6 +102,7 @@ namespace MultiLabUser
             Prompt.DefaultValue = "";
 
             DialogResult Result = Prompt.ShowDialog();
+            Prompt.Dispose();
 
             if (DialogResult.OK == Result)
             {
@@ -204,6 +205,7 @@ namespace MultiLabUser
             Prompt.DefaultValue = "";
 
             DialogResult Result = Prompt.ShowDialog();
+            Prompt.Dispose();
             Refresh();
 
             bool IsEqual = false;

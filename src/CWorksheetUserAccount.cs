@@ -290,6 +290,7 @@ namespace MultiLabUser
             NewPwBox.FormCaption = "Admin";
             NewPwBox.DefaultValue = "";
             DialogResult ActResult = NewPwBox.ShowDialog();
+            NewPwBox.Dispose();
             if (DialogResult.OK == ActResult)
             {
                 string ActPassword = NewPwBox.InputResponse;
@@ -318,6 +319,7 @@ namespace MultiLabUser
             AdminForm NewAdmin = new AdminForm();
             // The new password has to be entered twice before anything is sent.
             bool IsSuccessfull = NewAdmin.IsPasswordEqual(ActPassword);
+            NewAdmin.Dispose();
 
             if (IsSuccessfull)
             {

@@ -121,6 +121,7 @@ namespace MultiLabUser
             About MyAbout = new About(this);
             MyAbout.FormCaption = Program.e_Resource.GetString("T_HelpAboutCaption");
             MyAbout.ShowDialog();
+            MyAbout.Dispose();
         }  // MiAbout_Click
 
         public void MiContent_Click(object sender, EventArgs e)
@@ -157,6 +158,7 @@ namespace MultiLabUser
                 string Caption = Program.e_Resource.GetString("T_MsgBoxInfo");
                 MessageBox.Show(MsgText, Caption, MessageBoxButtons.OK);
             }
+            MyPdf.Dispose();
         }  // MiContent_Click
     }
 }
