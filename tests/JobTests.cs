@@ -79,8 +79,19 @@ namespace MultiLabUser.Tests
                 anna.Cells[0].Value = "Dora";
                 anna.Cells[1].Value = true;
                 anna.Cells[2].Value = "2";
-                table.MyList.RemoveAt(2);
-                sheet.UserDataGridView.Rows.RemoveAt(2);
+                DataGridView grid = sheet.UserDataGridView;
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                grid.ClearSelection();
+                Ui.Call(sheet, "UserDataGridView_CellEnter", grid, new DataGridViewCellEventArgs(1, 1));
+                Assert.IsFalse(grid.Rows[0].Selected, "a named row's password may be edited");
+                Ui.Call(sheet, "UserDataGridView_CellEnter", grid, new DataGridViewCellEventArgs(1, grid.NewRowIndex));
+                Assert.IsTrue(grid.Rows[0].Selected, "a row without a name goes back to the admin");
+
+                // a cleared name removes Ben's row once the selection changes
+                grid.Rows[2].Cells[0].Value = null;
+                Ui.Call(sheet, "UserDataGridView_CellEndEdit", grid, new DataGridViewCellEventArgs(0, 2));
+                Ui.Call(sheet, "UserDataGridView_SelectionChanged", grid, EventArgs.Empty);
+                Assert.AreEqual(3, grid.Rows.Count);
                 Assert.IsTrue(new CUserList().SetUserList(ref table, sheet.UserDataGridView, ref bar));
                 Assert.AreEqual(new[] { "Admin,1234,1", "Dora,\u00ff\u00ff\u00ff\u00ff,5" }, meter.Accounts());
                 Assert.IsNull(meter.Option("--off"), "user management stays on");
@@ -101,6 +112,7 @@ namespace MultiLabUser.Tests
                 Ui.Call(sheet, "ActiveButton_Click", sheet, EventArgs.Empty);
                 Assert.IsNull(meter.Option("--off"));
                 Assert.IsFalse(table.IsListOff());
+                lock (meter.Log) Assert.AreEqual(2, meter.Log.Count(l => l.StartsWith("U.602#")), "each button sends U.602 once");
             }
         }
 
@@ -128,7 +140,7 @@ namespace MultiLabUser.Tests
         public void SensorNamesAreReadStoredAndReset()
         {
             using (Meter meter = new Meter())
-            using (new Dialogs())
+            using (Dialogs answers = new Dialogs())
             {
                 Ui.SetCommun("MainForm", new AdminForm());
                 WorksheetSensorName sheet = new WorksheetSensorName();
@@ -148,6 +160,11 @@ namespace MultiLabUser.Tests
                 Ui.Call(sheet, "SendToDevice", 3u, WorksheetSensorName.ESensorNameStoring.Reset);
                 Assert.AreEqual("pH electrode|pH electrode|pH electrode", meter.Option("--ch1"));
                 Assert.AreEqual("Oxygen sensor|Oxygen sensor|Oxygen sensor", meter.Option("--ch2"));
+
+                Ui.SetCommun("ComName", meter.Port + "-gone");
+                answers.Seen.Clear();
+                Ui.Call(sheet, "SendToDevice", 1u, WorksheetSensorName.ESensorNameStoring.Exchange);
+                Assert.AreEqual(new[] { "The transfer to the meter failed." }, answers.Seen, "a port that cannot be opened");
             }
         }
 

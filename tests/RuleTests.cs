@@ -33,6 +33,7 @@ namespace MultiLabUser.Tests
                 Assert.IsFalse(CDataTranfer.IsVersionOk("I.21#9.99", 2.09, CDeviceScan.EVersionQuality._NotValid, "F"));
                 Assert.IsFalse(CDataTranfer.IsVersionOk("I.22#9.99", 2.09, CDeviceScan.EVersionQuality._Valid, "F"));
                 Assert.IsTrue(CDataTranfer.IsVersionOk("I.21#2.10a", 2.09, CDeviceScan.EVersionQuality._RestrictedValid, "F"));
+                Assert.IsTrue(CDataTranfer.IsVersionOk("I.21#2.09a", 2.09, CDeviceScan.EVersionQuality._RestrictedValid, "F"));
                 Assert.IsEmpty(answers.Seen);
 
                 bool ok = true;
@@ -56,6 +57,8 @@ namespace MultiLabUser.Tests
             Assert.AreEqual(0, scan.GetOptionGrid(26786));
             Assert.AreEqual(0, scan.GetOptionGrid(25391));
             Assert.IsFalse(scan.IsSensorNameExchangeAllowed(26005));
+            Assert.AreEqual(29932, Ui.Call(typeof(CDeviceScan), "CheckAnswer", "I.200#29932.01"));
+            Assert.AreEqual(-1, Ui.Call(typeof(CDeviceScan), "CheckAnswer", "I.200#abc.01"), "a foreign device");
         }
 
         [Test]
@@ -141,7 +144,8 @@ namespace MultiLabUser.Tests
         [Test]
         public void SensorListDropsAWrongSensorWithItsMessage()
         {
-            using (new Meter("--ch1", "wrong", "--ch3", "none"))
+            // channel 3 does not answer and is skipped
+            using (new Meter("--ch1", "wrong", "--ch3", "silent"))
             using (Dialogs answers = new Dialogs())
             {
                 WorksheetSensorName sheet = new WorksheetSensorName();
