@@ -7,8 +7,9 @@
 // Options (defaults in brackets): --model N [29932] --firmware V [2.10] --serial N [12345678]
 //   --password PPPP [1234] or --erased (no list) --off (user management off)
 //   --account name,password,key (repeated, index 1 first; replaces Admin, Anna and Ben)
-//   --ch1/--ch2/--ch3 none | wrong | silent (no reply) | TYPE[|CURRENT[|ORIGINAL]]  [pH electrode|Tank A|pH electrode,
-//   Oxygen sensor, none]   --state FILE: read these options from FILE, keep the state there
+//   --ch1/--ch2/--ch3 none | wrong | silent (no reply) | TYPE[|CURRENT[|ORIGINAL]]
+//   [pH electrode|Tank A|pH electrode, Oxygen sensor, none]
+//   --state FILE: read these options from FILE, keep the state there
 using System;
 using System.Collections.Generic;
 using System.IO;
