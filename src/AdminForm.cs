@@ -298,15 +298,15 @@ namespace MultiLabUser
 
             switch (Properties.Settings.Default.LangCode)
             {
-                case 1:
+                case (uint)LanguageId._liDe:
                     MiDeutsch.Checked = true;
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de");
                     break;
-                case 2:
+                case (uint)LanguageId._liFr:
                     MiFrance.Checked = true;
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("fr");
                     break;
-                case 3:
+                case (uint)LanguageId._liEs:
                     MiSpain.Checked = true;
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("es");
                     break;

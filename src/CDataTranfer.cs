@@ -51,9 +51,9 @@ namespace MultiLabUser
                         {
                             if (CheckUserCount(ResponseMessage))
                             {
-                                // 1001 is passed after a valid user count, 1000 after an invalid
-                                // one.
-                                new CUserList.CUserListEventHandler(1001u);
+                                // CmdUserList is passed after a valid user count, CmdNewUserList
+                                // after an invalid one.
+                                new CUserList.CUserListEventHandler(CUserList.CmdUserList);
                                 Message = "A.4001" + GetTerminator;
                                 ResponseMessage = "";
                                 if (SerCom.SendAndReceive(ref ResponseMessage, Message))
@@ -69,7 +69,7 @@ namespace MultiLabUser
                             }
                             else
                             {
-                                new CUserList.CUserListEventHandler(1000u);
+                                new CUserList.CUserListEventHandler(CUserList.CmdNewUserList);
                             }
 
                             // The port is closed before the password prompt, so later calls such
@@ -252,11 +252,11 @@ namespace MultiLabUser
                         Entries = ResponseMessage.Split('#', '\r');
                         NewEntry.Current = Entries[1];
                         // An I.207 reply stores the same name as Original and Current, with Code
-                        // 20.
+                        // ERR_NoName.
                         if (Entries[0].Equals("I.207"))
                         {
                             NewEntry.Original = Entries[1];
-                            NewEntry.Code = 20;
+                            NewEntry.Code = CSensorName.ERR_NoName;
                         }
                         else
                         {
@@ -279,7 +279,7 @@ namespace MultiLabUser
                                 // Error codes of 10 or more keep the current name as original;
                                 // lower codes leave Original and Code as constructed, but the
                                 // entry is still added.
-                                if (10 <= Variable)
+                                if (CSensorName.EER_NameToSmall <= Variable)
                                 {
                                     NewEntry.Original = NewEntry.Current;
                                     NewEntry.Code = (UInt32)Variable;
@@ -294,7 +294,7 @@ namespace MultiLabUser
                         Variable = (Convert.ToInt16(Entries[1]));
                         // After a failed first query only error code 4 adds the channel, with no
                         // names set; any other code skips it.
-                        if (4 == Variable)
+                        if (CSensorName.ERR_FalseSensConnect == Variable)
                         {
                             NewEntry.Code = (UInt32)Variable;
                             SensList.Add(NewEntry);

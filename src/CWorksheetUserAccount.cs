@@ -107,7 +107,7 @@ namespace MultiLabUser
         {
             // Rows from index 50 on are beyond the user limit, so every keystroke there is
             // swallowed and editing ends.
-            if (50 <= this.UserDataGridView.CurrentCell.RowIndex)
+            if (CUserList.UserMax <= this.UserDataGridView.CurrentCell.RowIndex)
             {
                 e.Handled = true;
                 this.UserDataGridView.EndEdit();
@@ -211,7 +211,7 @@ namespace MultiLabUser
         {
             int ActIdx = this.UserDataGridView.CurrentCell.RowIndex;
             // Selection past the 50-row limit is pulled back to the admin row.
-            if (50 <= ActIdx)
+            if (CUserList.UserMax <= ActIdx)
             {
                 this.UserDataGridView.Rows[0].Selected = true;
             }
@@ -435,7 +435,7 @@ namespace MultiLabUser
         {
             // Entering a row at or past index 50 is refused with a message that the user maximum
             // has been reached.
-            if(50 <= e.RowIndex)
+            if(CUserList.UserMax <= e.RowIndex)
             {
                 this.UserDataGridView.Rows[e.RowIndex].Selected = false;
                 this.UserDataGridView.Rows[0].Selected = true;
