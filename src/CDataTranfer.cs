@@ -118,7 +118,7 @@ namespace MultiLabUser
             {
                 string ResponseMessage = "";
                 string IdxStr = Convert.ToString(Idx);
-                string Message = "U.605#" + Password + "," + IdxStr + "" + GetTerminator;
+                string Message = "U.605#" + Password + "," + IdxStr + GetTerminator;
                 string[] Entries;
                 if (SerCom.SendAndReceive(ref ResponseMessage, Message))
                 {
@@ -190,7 +190,7 @@ namespace MultiLabUser
 
             if (SerCom.OpenPort(Program.e_Commun.ComName, Program.e_Commun.Baudrate))
             {
-                Message = "U.602#" + AdminPw + "," + Num + "" + GetTerminator;
+                Message = "U.602#" + AdminPw + "," + Num + GetTerminator;
 
                 if (WriteToDevice(SerCom, Message))
                 {
@@ -241,7 +241,7 @@ namespace MultiLabUser
                     NewEntry.Channel = i;
                     string Channel = Convert.ToString(i);
 
-                    string Message = "A.2107#" + Channel + "" + GetTerminator;
+                    string Message = "A.2107#" + Channel + GetTerminator;
                     ResponseMessage = "";
                     if (!SerCom.SendAndReceive(ref ResponseMessage, Message))
                     {
@@ -261,7 +261,7 @@ namespace MultiLabUser
                         else
                         {
                             // Otherwise the original name is read separately with A.2207.
-                            Message = "A.2207#" + Channel + "" + GetTerminator;
+                            Message = "A.2207#" + Channel + GetTerminator;
                             ResponseMessage = "";
                             if (!SerCom.SendAndReceive(ref ResponseMessage, Message))
                             {
@@ -311,19 +311,19 @@ namespace MultiLabUser
         /// </summary>
         public static bool SaveOriginalSensorname(CSerialCom SerCom, CSensorName SensorName)
         {
-            string Message = "A.4205#" + SensorName.Channel.ToString() + "," + SensorName.Original + "" + GetTerminator;
+            string Message = "A.4205#" + SensorName.Channel.ToString() + "," + SensorName.Original + GetTerminator;
             return (WriteToDevice(SerCom, Message));
         }
 
         public static bool SaveAliasSensorname(CSerialCom SerCom, CSensorName SensorName)
         {
-            string Message = "A.4204#" + SensorName.Channel.ToString() + "," + SensorName.Current + "" + GetTerminator;
+            string Message = "A.4204#" + SensorName.Channel.ToString() + "," + SensorName.Current + GetTerminator;
             return (WriteToDevice(SerCom, Message));
         }
 
         public static bool ResetSensorname(CSerialCom SerCom, CSensorName SensorName)
         {
-            string Message = "A.4104#" + SensorName.Channel.ToString() + "," + SensorName.Original + "" + GetTerminator;
+            string Message = "A.4104#" + SensorName.Channel.ToString() + "," + SensorName.Original + GetTerminator;
             return (WriteToDevice(SerCom, Message));
         }
 

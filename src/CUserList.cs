@@ -380,7 +380,7 @@ namespace MultiLabUser
             public string GetUserAccount()
             {
                 string AllText;
-                AllText = _UserName + "," + _Password + "," + _Key + "" + CDataTranfer.GetTerminator;
+                AllText = _UserName + "," + _Password + "," + _Key + CDataTranfer.GetTerminator;
                 return AllText;
             }
             /// <summary>

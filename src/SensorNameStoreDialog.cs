@@ -145,7 +145,7 @@ namespace MultiLabUser
                 OKButton.Location = new Point(iLoc, OKButton.Location.Y);
             }
             // The mask is stored boxed in Tag and read back with Convert.ToInt32.
-            this.Tag = (object)UsedChn;
+            this.Tag = UsedChn;
         }
 
         // mdx-check box
@@ -181,7 +181,7 @@ namespace MultiLabUser
                     else
                         UsedChn &= ~4;
                 }
-            this.Tag = (object)UsedChn;
+            this.Tag = UsedChn;
         }
 
         /// <summary>

@@ -377,7 +377,7 @@ namespace MultiLabUser
 
                 // Moves the bar to 5 per flag, which is 15 with three flags. ProgressBarTimer then
                 // keeps it moving until DelayTimer closes the form after 5000 ms.
-                ExchgToolStripProgressBar.Value = (Int32)(5 * _ChgIsOn.Count);
+                ExchgToolStripProgressBar.Value = 5 * _ChgIsOn.Count;
                 DelayTimer.Enabled = true;
                 DelayTimer.Start();
             }
@@ -385,7 +385,7 @@ namespace MultiLabUser
 
         private void SensorNameGridView_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView MyView = (DataGridView)sender; ;
+            DataGridView MyView = (DataGridView)sender;
             // Column 1 is the only editable name column. The row index is used directly as the
             // index into MyList and _ChgIsOn.
             if (1 == MyView.CurrentCell.ColumnIndex)

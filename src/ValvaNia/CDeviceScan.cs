@@ -94,7 +94,7 @@ namespace ValvaNia
               tScanThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 
               QUALAREL.ScanThread = tScanThread;     // Handle to thread
-              QUALAREL.ComName = (string)ports.GetValue(i);
+              QUALAREL.ComName = ports[i];
               QUALAREL.SerCom = new CSerialCom();     // Serial Port
 
               tScanThread.Name = QUALAREL.ComName + "Scan"; // local name of thread
@@ -406,7 +406,7 @@ namespace ValvaNia
         if (Result.Length > 1)
         {
             Result = Result[1].Split(',');
-            return Convert.ToString(Result[0]);
+            return Result[0];
         }
 
         return Program.e_Resource.GetString("T_DevName");

@@ -144,7 +144,7 @@ namespace ValvaNia
             {
                 MessageBox.Show(eSerMes.ToString(), m_qualarelSimpleSerial.PortName, MessageBoxButtons.OK);
                 m_bBusy = false;
-                return (false); ;
+                return (false);
             }
             m_bBusy = false;
             return (true);
