@@ -163,8 +163,7 @@ namespace MultiLabUser
         {
             int x, y;   // to set cursor position
 
-            Point ActLocation = Location;
-            x = ActLocation.X + (Size.Width / 2);
+            x = Location.X + (Size.Width / 2);
             y = Location.Y + (Size.Height / 2);
 
             Cursor.Position = new Point(x, y);

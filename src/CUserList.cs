@@ -266,8 +266,7 @@ namespace MultiLabUser
         {
             string MsgBoxCaption = Program.e_Resource.GetString("T_MsgQuestionNewUser");
             string MsgBoxTitle = Program.e_Resource.GetString("T_MsgBoxQuestion");
-            DialogResult MyButtons = System.Windows.Forms.MessageBox.Show(MsgBoxCaption, MsgBoxTitle, MessageBoxButtons.OKCancel);
-            return MyButtons;
+            return System.Windows.Forms.MessageBox.Show(MsgBoxCaption, MsgBoxTitle, MessageBoxButtons.OKCancel);
         }
 
         /// <summary>
@@ -379,9 +378,7 @@ namespace MultiLabUser
             /// </summary>
             public string GetUserAccount()
             {
-                string AllText;
-                AllText = _UserName + "," + _Password + "," + _Key + CDataTranfer.GetTerminator;
-                return AllText;
+                return _UserName + "," + _Password + "," + _Key + CDataTranfer.GetTerminator;
             }
             /// <summary>
             /// Transfers all attributes to a new instance

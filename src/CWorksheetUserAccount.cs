@@ -637,8 +637,7 @@ namespace MultiLabUser
         {
             // The wait cursor set here is reset to the default on the grid's first Paint.
             this.Cursor = Cursors.WaitCursor;
-            System.Drawing.Point frm_point = this.Location;
-            Cursor.Position = new System.Drawing.Point(frm_point.X + this.Width / 2, this.Location.Y + this.Height / 2);
+            Cursor.Position = new System.Drawing.Point(this.Location.X + this.Width / 2, this.Location.Y + this.Height / 2);
         }
 
         // *******************************************

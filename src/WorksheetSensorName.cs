@@ -256,8 +256,7 @@ namespace MultiLabUser
         {
             // Puts the cursor at the centre of the form before switching to the wait cursor. The
             // paint handlers set it back to the default cursor.
-            Point MyLoc = Location;
-            Int32 x = MyLoc.X + Size.Width / 2;
+            Int32 x = Location.X + Size.Width / 2;
             Int32 y = Location.Y + Size.Height / 2;
             Cursor.Position = new Point(x, y);
             Cursor.Current = Cursors.WaitCursor;
@@ -265,8 +264,7 @@ namespace MultiLabUser
 
         private void WorksheetSensorName_Shown(object sender, EventArgs e)
         {
-            Point MyLoc = Location;
-            Cursor.Position = new Point(MyLoc.X + Width / 2, Location.Y + Height / 2);
+            Cursor.Position = new Point(Location.X + Width / 2, Location.Y + Height / 2);
         }
 
         private void SensorNameGridView_Paint(object sender, PaintEventArgs e)

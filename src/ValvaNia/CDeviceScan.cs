@@ -255,9 +255,6 @@ namespace ValvaNia
         // Tried in this order; the first baud rate that gives a valid device answer ends the loop.
         uint[] BaudrateArray = new uint[] {4800, 9600, 19200, 1200, 2400};
 
-        // Make List
-        List<uint> BaudrateList = new List<uint>(BaudrateArray);
-
         // The answer is expected to carry the model number between '#' and the next '.'.
         string GetCommand = "A.2000" + CDataTranfer.GetTerminator;//  Long Measurement Name "A.2000" Short Measurement Name "A.2001"
 
@@ -266,7 +263,7 @@ namespace ValvaNia
 
         AdminForm MainForm = Program.e_Commun.MainForm;
         // Switch on Baudrates
-        foreach (uint Baud in BaudrateList)
+        foreach (uint Baud in BaudrateArray)
         {
             if (true == QUALAREL.SerCom.OpenPort(QUALAREL.ComName, Baud))
             {

@@ -106,7 +106,6 @@ namespace ValvaNia
                 // The buffer is fixed at 1024 bytes. A longer message throws, and that is reported
                 // below like a port error.
                 barrBytes = new byte[1024];
-                carrChars = new char[1024];
                 nStringLength = strSendMsg.Length;
                 carrChars = strSendMsg.ToCharArray(0, nStringLength);
                 for (i = 0; i < nStringLength; ++i)
