@@ -441,12 +441,12 @@ namespace MultiLabUser
             // Drops the last character, the previous channel digit, and appends the new one. This
             // only works while channel numbers have a single digit.
             str = str.Remove(str.Length - 1);
-            UInt32 ChMinus1 = MyList[MyDGV.CurrentCell.RowIndex].Channel;
+            UInt32 ActChannel = MyList[MyDGV.CurrentCell.RowIndex].Channel;
             ChannelInfoLabel.Text = str + MyList[MyDGV.CurrentCell.RowIndex].Channel.ToString();
 
             // Only the picture of the selected row's channel is shown. A channel outside 1 to 3
             // leaves the pictures unchanged.
-            switch (ChMinus1)
+            switch (ActChannel)
             {
                 case 1:
                     Channel1PictureBox.Visible = true;

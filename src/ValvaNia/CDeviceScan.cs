@@ -304,8 +304,8 @@ namespace ValvaNia
 
                       QUALAREL.SerCom.SendAndReceive(ref AnswerFull, GetCommand);
 
-                      CDeviceScan RWTD = new CDeviceScan();
-                      string Name = RWTD.GetName(AnswerFull);
+                      CDeviceScan DeviceScan = new CDeviceScan();
+                      string Name = DeviceScan.GetName(AnswerFull);
                       
                       QUALAREL.SerCom.ClosePort();
                       
@@ -357,7 +357,7 @@ namespace ValvaNia
     //         >0 == device number of Qualarel Device with userfunktions
     private static int CheckAnswer(string Answer)
     {
-        CDeviceScan RWTD = new CDeviceScan();
+        CDeviceScan DeviceScan = new CDeviceScan();
         int DeviceNr = 0;
         // With no '#' in the answer the device is treated as foreign (-1); with an empty number
         // field the result stays 0.
@@ -378,7 +378,7 @@ namespace ValvaNia
                 }
                 DeviceNr = Number;
                 
-                if (RWTD.GetUserFctQuality(DeviceNr) == CDeviceScan.EVersionQuality._NotValid)
+                if (DeviceScan.GetUserFctQuality(DeviceNr) == CDeviceScan.EVersionQuality._NotValid)
                 {
                     DeviceNr = 0; // wrong FW Version
                 }
